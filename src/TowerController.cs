@@ -15,7 +15,6 @@ public class TowerController : BaseController {
 
     public GameObject[] TowerAnimGroup = new GameObject[4];
 
-    public GameObject ProjectilePrefab;
     public float m_fFireInterval = 2.0f;
     private float m_fElapseTime = 0.0f;
     void OnEnable()
@@ -75,15 +74,6 @@ public class TowerController : BaseController {
            Destroy(transform.GetChild(0).gameObject);
         m_Sprite = GameObjectPoolManager.Spawn(TowerAnimGroup[(int)dir],transform.position,Quaternion.identity).GetComponent<SpriteRenderer>();
         m_Sprite.transform.parent = transform;
-    }
-
-    public GameObject FireBullet(Vector3 pos,Vector3 dir)
-    {
-        float angle = Mathf.Atan2(dir.y, dir.x) * 57.295780f;
-        GameObject projectile = GameObjectPoolManager.Spawn(ProjectilePrefab, pos, Quaternion.AngleAxis(-angle, Vector3.back)) as GameObject;
-        projectile.GetComponent<Projectile>().CurDir = dir;
-        GameManager.Instance.AddBullet(projectile);
-        return projectile;
     }
 
     public void CostBlood(int costBlood)
