@@ -1,7 +1,6 @@
 // Stand-in for Unity's scene objects (UnityEngine.Object, GameObject, Component, Transform): the
 // object tree, components, activation, deferred Destroy and Instantiate. The frame loop is Engine.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
