@@ -9,6 +9,7 @@ public class NGUIUtility
 		if(index >= objectBuffers.Count)
 		{
 			objectBuffers.Add(NGUITools.AddChild(parent, objPrefab));
+			UIEventListener.Get(objectBuffers[index]).onClick = onClickObj;
 		}
 		NGUITools.SetActive(objectBuffers[index], true);
 		return objectBuffers[index];

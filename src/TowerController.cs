@@ -96,7 +96,7 @@ public class TowerController : BaseController {
         while(time<flashTime)
         {
             time += Time.deltaTime;
-            m_Sprite.color = new Color(1, time*Time.deltaTime, time*Time.deltaTime);
+            m_Sprite.color = new Color(1, time*deltaColorTime, time*deltaColorTime);
             yield return null;
         }
         

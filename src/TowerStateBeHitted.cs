@@ -33,7 +33,7 @@ public class TowerStateBeHitted : BaseState
         }
         else
         {
-            m_TowerCtrl.m_Sprite.color = new Color(1, deltaTime * m_fDeltaColorPerSecond, deltaTime * m_fDeltaColorPerSecond);
+            m_TowerCtrl.m_Sprite.color = new Color(1, m_fCurElapsedTime * m_fDeltaColorPerSecond, m_fCurElapsedTime * m_fDeltaColorPerSecond);
         }
 	}
 	public override void OnCollision(Collider2D other)

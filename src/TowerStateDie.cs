@@ -27,7 +27,7 @@ public class TowerStateDie : BaseState
         }
         else
         {
-            m_TowerCtrl.m_Sprite.color -= new Color(1, 1, 1, m_fDeltaAlphaPerSecond * deltaTime);
+            m_TowerCtrl.m_Sprite.color -= new Color(0, 0, 0, m_fDeltaAlphaPerSecond * deltaTime);
         }
     }
 	public override void OnCollision(Collider2D other)

@@ -128,6 +128,8 @@ public class GameJobTests
 		Assert.Equal("Idle", tower.CurActiveStateName);
 		Play("mouse 900 320", "release", "wait 12");
 		Assert.Equal("Die", tower.CurActiveStateName);
+		Assert.Equal(1, tower.m_Sprite.color.r);
+		Assert.InRange(tower.m_Sprite.color.a, 0, 0.99f);
 		Play("wait 30");
 		Assert.False(tower.gameObject.activeSelf);
 		Assert.Null(tower.SpawnPoint.CurTowerCtrl);

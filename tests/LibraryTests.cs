@@ -71,8 +71,11 @@ public class LibraryTests
 		Assert.False(first.activeSelf);
 		Assert.Same(first, NGUIUtility.GetObjectFrom(0, buffers, parent, prefab, null));
 		Assert.True(first.activeSelf);
-		NGUIUtility.GetObjectFrom(1, buffers, parent, prefab, null);
+		GameObject clicked = null;
+		GameObject second = NGUIUtility.GetObjectFrom(1, buffers, parent, prefab, go => clicked = go);
 		Assert.Equal(2, parent.transform.childCount);
+		second.GetComponent<UIEventListener>().onClick(second);
+		Assert.Same(second, clicked);
 
 		NGUIUtility.ClearChilden(parent);
 		Assert.Equal(2, parent.transform.childCount);
