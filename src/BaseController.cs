@@ -73,7 +73,7 @@ public class BaseController : MonoBehaviour
 
 	public GameObject FireBullet(Vector3 pos,Vector3 dir)
 	{
-		float angle = Mathf.Atan2(dir.y, dir.x) * 57.295780f;
+		float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 		GameObject projectile = GameObjectPoolManager.Spawn(ProjectilePrefab, pos, Quaternion.AngleAxis(-angle, Vector3.back)) as GameObject;
 		projectile.GetComponent<Projectile>().CurDir = dir;
 		GameManager.Instance.AddBullet(projectile);

@@ -106,8 +106,8 @@ public class PlayerController : BaseController
 	// 箭头转动.
 	public void UpdateArrowSprite(Vector3 dir)
 	{
-		// 57.29578 converts radians to degrees; a direction of (0, 1) gives 90.
-		float angle = Mathf.Atan2( dir.y, dir.x ) * 57.29578f;
+		// A direction of (0, 1) gives 90 degrees.
+		float angle = Mathf.Atan2( dir.y, dir.x ) * Mathf.Rad2Deg;
 		CurAngle = angle;
 
 		// The arrow and both clouds get the same rotation so they stay aligned with the movement
