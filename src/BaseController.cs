@@ -74,7 +74,7 @@ public class BaseController : MonoBehaviour
 	public GameObject FireBullet(Vector3 pos,Vector3 dir)
 	{
 		float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
-		GameObject projectile = GameObjectPoolManager.Spawn(ProjectilePrefab, pos, Quaternion.AngleAxis(-angle, Vector3.back)) as GameObject;
+		GameObject projectile = GameObjectPoolManager.Spawn(ProjectilePrefab, pos, Quaternion.AngleAxis(-angle, Vector3.back));
 		projectile.GetComponent<Projectile>().CurDir = dir;
 		GameManager.Instance.AddBullet(projectile);
 		return projectile;
