@@ -18,8 +18,7 @@ public class TimeUtility
 	public static DateTime IntToTime(int number)
 	{
 		DateTime time=System.Convert.ToDateTime("1970-01-01 00:00:00");
-	    // There are 10,000,000 ticks per second, so 60 gives 600,000,000 ticks.
-	    long lTime = time.Ticks + System.Convert.ToInt64(number) * 10000000;
+	    long lTime = time.Ticks + number * TimeSpan.TicksPerSecond;
 	    DateTime toNow =new DateTime(lTime);
 	    return toNow;
 	}
