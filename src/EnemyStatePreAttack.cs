@@ -32,7 +32,7 @@ public class EnemyStatePreAttack : EnemyState
         if(m_fTimeElapse < m_fTime)
         {
             Color c = m_EnemyController.PlayerSprite.color;
-            c += new Color(1 * deltaTime, 1 * deltaTime, 0, 0);
+            c += new Color(deltaTime, deltaTime, 0, 0);
             m_EnemyController.PlayerSprite.color = c;
         }
         else

@@ -35,7 +35,7 @@ public class Projectile : MonoBehaviour {
         }
         else
         {
-            transform.position += Time.deltaTime * CurDir * Speed * 1;
+            transform.position += Time.deltaTime * CurDir * Speed;
         }
 	}
 
