@@ -33,10 +33,7 @@ public class EnemyStateRun : EnemyState
         m_EnemyController.UpdateDirection(direction);
         m_EnemyController.UpdateStateAnim("Run");
         m_EnemyController.IsLeaded = true;
-        Vector3 dest = direction * m_fRunSpeed * deltaTime;
         curPos = curPos + direction * m_fRunSpeed * deltaTime;
-   
-        EnemyController flag = GameManager.Instance.GetNearestEnemyInArea(m_EnemyController.transform.position, 1.0f);
 
         m_EnemyController.transform.position = curPos;
 
