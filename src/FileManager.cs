@@ -8,16 +8,14 @@ public static class FileManager
 	{
 		string url = Application.persistentDataPath + "/" + fileName;
 		// CreateText overwrites any existing file. The caller must dispose the writer.
-		StreamWriter sw = File.CreateText(url);
-		return sw;
+		return File.CreateText(url);
 	}
 	public static StreamReader OpenReadFile(string fileName)
 	{
 		string url = Application.persistentDataPath + "/" + fileName;
 		if(File.Exists(url))
 		{
-			StreamReader sr = new StreamReader(url);
-			return sr;
+			return new StreamReader(url);
 		}
 		// Returns null when the file is absent, so callers must check.
 		return null;

@@ -19,8 +19,7 @@ public class TimeUtility
 	{
 		DateTime time=System.Convert.ToDateTime("1970-01-01 00:00:00");
 	    long lTime = time.Ticks + number * TimeSpan.TicksPerSecond;
-	    DateTime toNow =new DateTime(lTime);
-	    return toNow;
+	    return new DateTime(lTime);
 	}
 
 }
