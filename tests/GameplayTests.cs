@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the two scenes, played through the host's commands.</summary>
-public class GameJobTests
+/// <summary>The play of the two scenes, driven through the host's commands.</summary>
+public class GameplayTests
 {
 	static void Play(params string[] commands)
 	{
